@@ -1,0 +1,111 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using Microsoft.Win32;
+
+namespace NSISPublisher
+{
+	class NSIS
+    {
+
+        static public void GetNSIS()
+        {
+            // Get executing assembly folder
+            string SourcePath = new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
+            // CodeBase is a file URI, so its AbsolutePath is escaped; only "%20" is turned back
+            // into a space.
+            string AppPath = System.IO.Path.GetDirectoryName(SourcePath).Replace("%20", " ");
+
+            string nsisPath = null;
+            String nsisD = null;
+            string makeNSIS;
+            
+            try
+            {
+                RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NSIS");
+                // The default (unnamed) value of the NSIS key holds the install folder.
+                nsisPath = key.GetValue(null).ToString();
+            }
+            catch (Exception err)
+            {
+                string ErrTxt = "Error: " + err.Message;
+
+                MainFrm __mc = (MainFrm)Application.OpenForms["MainFrm"];
+                __mc.statusbarMainMessage.Text = ErrTxt;
+
+                MessageBox.Show(ErrTxt + Environment.NewLine + Environment.NewLine + "NSIS not found. You must download and install NSIS to use the Publish function." + Environment.NewLine + Environment.NewLine + "See http://nsis.sourceforge.net/ for details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				ErrorLogging.WriteLog("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + ErrTxt);
+            }
+
+			// If the registry lookup failed, nsisPath is still null here, makeNSIS becomes
+			// "\makensis.exe", and the Exists check fails, so the method returns after a second
+			// message.
+			nsisD = nsisPath;
+			makeNSIS = nsisD + "\\makensis.exe";
+
+			if (System.IO.File.Exists(makeNSIS))
+			{
+				NSISPublisher.Properties.Settings.Default.nsisPath = nsisPath;
+				NSISPublisher.Properties.Settings.Default.makeNSIS = makeNSIS;
+				NSISPublisher.Properties.Settings.Default.Save();
+			}
+			else
+			{
+				MessageBox.Show("NSIS not found. NSIS is required to compile the setup file. Please downlaod and install NSIS from http://nsis.sourceforge.net/");
+				return;
+			}
+
+			//Copy Publish_Include 
+			string nsiPublish = nsisPath + "\\Publish_Include\\un.MoveFileFolder.nsh";
+			string desPublish = AppPath + "\\NSIS\\Publish_Include\\un.MoveFileFolder.nsh";
+
+			// An existing file is never overwritten, and copy failures are ignored.
+			if (!System.IO.File.Exists(nsiPublish))
+			{
+				try
+				{
+					System.IO.File.Copy(desPublish, nsiPublish);
+				}
+				catch
+				{
+				}
+			}
+
+			string source1 = AppPath + "\\NSIS\\Plugins\\x86-ansi\\Aero.dll";
+			string source2 = AppPath + "\\NSIS\\Plugins\\x86-unicode\\Aero.dll";
+
+			string destDir1 = nsisPath + "\\Plugins\\Aero.dll";
+			string destDir2 = nsisPath + "\\Plugins\\x86-ansi\\Aero.dll";
+			string destDir3 = nsisPath + "\\Plugins\\x86-unicode\\Aero.dll";
+
+			// With no x86-ansi folder, the plugin is copied into the Plugins root. Otherwise both
+			// the ANSI and Unicode builds go into their subfolders.
+			if (!System.IO.Directory.Exists(nsisPath + "\\Plugins\\x86-ansi"))
+			{
+				if (!System.IO.File.Exists(destDir1))
+				{
+					try
+					{
+						System.IO.File.Copy(source1, destDir1);
+					}
+					catch
+					{
+					}
+				}
+			}
+			else if (System.IO.Directory.Exists(nsisPath + "\\Plugins\\x86-ansi") && !System.IO.File.Exists(destDir2))
+			{
+				// Both copies share one try, so if the ANSI copy fails the Unicode copy is skipped
+				// as well.
+				try
+				{
+					System.IO.File.Copy(source1, destDir2);
+					System.IO.File.Copy(source2, destDir3);
+				}
+				catch
+				{
+				}
+			}
+		}
+    }
+}
