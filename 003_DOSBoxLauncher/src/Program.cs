@@ -32,6 +32,20 @@ namespace DOSBoxLauncher
                 {
                     if (File.Exists(dbPath))
                     {
+                        Process sciAudio = new Process();
+                        try
+                        {
+                            sciAudio.StartInfo.FileName = sciAudioPath;
+                            sciAudio.Start();
+                        }
+                        catch (System.ComponentModel.Win32Exception error)
+                        {
+                            using (StreamWriter log = new StreamWriter(gamePath + "\\error.log", true))
+                            {
+                                log.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + error.Message);
+                            }
+                        }
+
                         Process dosbox = new Process();
                         try
                         {
@@ -43,35 +57,22 @@ namespace DOSBoxLauncher
                             dosbox.StartInfo.UseShellExecute = false;
                             dosbox.StartInfo.CreateNoWindow = true;
                             dosbox.Start();
-                            // Blocks until the emulator closes, so the audio helper starts only
-                            // after the game session ends.
+                            // Blocks until the emulator closes; the audio helper started above runs
+                            // alongside the game and is told to exit below.
                             dosbox.WaitForExit();
                         }
                         catch (System.ComponentModel.Win32Exception error)
                         {
                             // Appends to error.log beside the game, creating it when absent; only
-                            // Win32Exception start failures are logged, and the next step still
-                            // runs.
+                            // Win32Exception start failures are logged, and the audio helper is
+                            // still closed.
                             using (StreamWriter log = new StreamWriter(gamePath + "\\error.log", true))
                             {
                                 log.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + error.Message);
                             }
                         }
 
-                        Process sciAudio = new Process();
-                        try
-                        {
-                            sciAudio.StartInfo.FileName = sciAudioPath;
-                            sciAudio.Start();
-                            sciAudio.WaitForExit();
-                        }
-                        catch (System.ComponentModel.Win32Exception error)
-                        {
-                            using (StreamWriter log = new StreamWriter(gamePath + "\\error.log", true))
-                            {
-                                log.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + error.Message);
-                            }
-                        }
+                        sciAudioClose();
                     }
                     else
                     {
