@@ -56,7 +56,7 @@ namespace NSISPublisher
 			}
 
 			//Copy Publish_Include 
-			string nsiPublish = nsisPath + "\\Publish_Include\\un.MoveFileFolder.nsh";
+			string nsiPublish = nsisPath + "\\Include\\un.MoveFileFolder.nsh";
 			string desPublish = AppPath + "\\NSIS\\Publish_Include\\un.MoveFileFolder.nsh";
 
 			// An existing file is never overwritten, and copy failures are ignored.
