@@ -1,10 +1,12 @@
 using System;
+using System.Windows.Forms;
 
 namespace NSISPublisher
 {
     public class StdOutput
     {
         public delegate void SetTextCallback(string value);
+        MainFrm mainFrm = (MainFrm)Application.OpenForms["MainFrm"];
 
         /// <summary>
         /// Handler for redirected process output; null arrives when the stream ends and empty lines
@@ -19,7 +21,20 @@ namespace NSISPublisher
             }
         }
         
+        /// <summary>
+        /// Appends one line to the window's output box; called from the reader thread, it hands
+        /// the line on to the window's thread.
+        /// </summary>
         public void SetText(string value) {
+            if (mainFrm.outputTxtBox.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetText);
+                mainFrm.Invoke(d, new object[] { value });
+            }
+            else
+            {
+                mainFrm.outputTxtBox.AppendText(value + Environment.NewLine);
+            }
         }
 
     }
