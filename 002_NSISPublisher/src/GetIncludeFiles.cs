@@ -11,8 +11,7 @@ namespace NSISPublisher
     class GetIncludeFiles
     {
         /// <summary>
-        /// Both fields only ever grow; calling FileList twice without clearing them repeats every
-        /// line.
+        /// Both fields are filled afresh by each FileList call.
         /// </summary>
         public static string unFiles; //Files arrangement for uninstaller
         public static string rmDir; //RemoveDir Arrangement for uninstaller
@@ -22,6 +21,8 @@ namespace NSISPublisher
             string textReturn = null;
             string shortFileName = null;
             long sizeEXEHack = 0;
+            unFiles = null;
+            rmDir = null;
 
             // A missing target yields null, not an empty string, so callers must cope with null.
             if (Directory.Exists(target))
@@ -48,8 +49,7 @@ namespace NSISPublisher
                 }
 
                 // Replacing the separator with '\0' makes each parent sort before its children, so
-                // every SetOutPath precedes the files below it and every RMDir for a parent comes
-                // before its children.
+                // every SetOutPath precedes the files below it.
                 foreach (string dir in Directory.EnumerateDirectories(target, "*", SearchOption.AllDirectories).OrderBy(name => name.Replace(Path.DirectorySeparatorChar, '\0'), StringComparer.Ordinal))
                 {
                     unFiles = unFiles + Environment.NewLine;
@@ -60,9 +60,9 @@ namespace NSISPublisher
                         string del = Environment.NewLine + "  SetOutPath \"$INSTDIR" + dirReplace + "\"" + Environment.NewLine;
                         filesList = filesList + del; // SEtOutPath for directory needed
 
-                        // Parents are listed first, so the generated RMDir lines try to remove a
-                        // parent before its children are gone.
-                        rmDir = rmDir + "  RMDir /REBOOTOK \"$INSTDIR" + dir.Replace(target, null) + "\"" + Environment.NewLine;
+                        // Each RMDir line goes before the earlier ones, so children are removed
+                        // before their parents; RMDir without /r removes only an empty folder.
+                        rmDir = "  RMDir /REBOOTOK \"$INSTDIR" + dir.Replace(target, null) + "\"" + Environment.NewLine + rmDir;
 
                         foreach (string file in Directory.GetFiles(dir, "*.*").OrderBy(f => new FileInfo(f).Extension))
                         {

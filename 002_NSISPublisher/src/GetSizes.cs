@@ -44,7 +44,7 @@ namespace NSISPublisher {
 					// way, such as LOGDIR or PICDIR. The sort order has no effect on the total.
 					if (name == "AGI" || name == "HGC_FONT" || name.EndsWith("DIR") || name == "OBJECT" || name.Contains("VOL.") ||
 					    name == Props.projInterpEXE || ext == ".OVL" || name == "WORDS.TOK" || name == "VERSION" || name.StartsWith("RESOURCE.") ||
-					    ext == ".DRV" || name == "INTERP.ERR" || name.StartsWith("INSTSTALL.") || name == "GMDRV_CHANGES" || name == "GMDRV_LICENSE" ||
+					    ext == ".DRV" || name == "INTERP.ERR" || name.StartsWith("INSTALL.") || name == "GMDRV_CHANGES" || name == "GMDRV_LICENSE" ||
 					    name == "GMDRV_README.TXT" || name == "GUSDRV.COM" || name == "INTERP.TXT" || name.StartsWith("VIEW.") ||
 					    name.StartsWith("PIC.") || name.StartsWith("SCRIPT.") || name.StartsWith("SOUND.") || name.StartsWith("VOCAB.") ||
 					    name.StartsWith("FONT.") || name.StartsWith("CURSOR.") || name.StartsWith("PATCH.") || ext == ".V16" || ext == ".P16" ||

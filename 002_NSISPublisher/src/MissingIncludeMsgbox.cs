@@ -10,9 +10,9 @@ namespace NSISPublisher
 		
 		MainFrm mainFrm = (MainFrm)Application.OpenForms["MainFrm"];
 		/// <summary>
-		/// Static, so it is fixed from Props.projPath when the type is first used.
+		/// Read from Props.projPath each time, so it follows the current project.
 		/// </summary>
-		public static string includePath = Props.projPath + "\\Publish_Include";
+		public static string includePath => Props.projPath + "\\Publish_Include";
 		
 		public MissingIncludeMsgbox ()
 		{

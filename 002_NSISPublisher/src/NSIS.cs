@@ -31,7 +31,9 @@ namespace NSISPublisher
                 string ErrTxt = "Error: " + err.Message;
 
                 MainFrm __mc = (MainFrm)Application.OpenForms["MainFrm"];
-                __mc.statusbarMainMessage.Text = ErrTxt;
+                // Program calls this before the window exists.
+                if (__mc != null)
+                    __mc.statusbarMainMessage.Text = ErrTxt;
 
                 MessageBox.Show(ErrTxt + Environment.NewLine + Environment.NewLine + "NSIS not found. You must download and install NSIS to use the Publish function." + Environment.NewLine + Environment.NewLine + "See http://nsis.sourceforge.net/ for details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				ErrorLogging.WriteLog("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + ErrTxt);

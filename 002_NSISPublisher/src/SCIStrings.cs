@@ -166,18 +166,16 @@ namespace NSISPublisher
                                    "SectionEnd\r\n\r\n";
 
         /// <summary>
-        /// Must stay declared above conf. Static fields are set in textual order, and conf reads
-        /// this one. If it were moved below, conf would embed File "" with no path.
+        /// conf reads this path each time the script is built.
         /// </summary>
         static string capTXT = mkNSIPath + "\\Publish\\DOSBox Captures.txt";
 
         /// <summary>
-        /// Built once, when the class is first used. Props.projAspect is read at that moment, so
-        /// later changes to it do not reach this text; a bool joins the string as "True" or
-        /// "False". The fragment closes a section with SectionEnd but opens none, so a Section line
+        /// Built each time it is read, so it carries the current Props.projAspect; a bool joins the
+        /// string as "True" or "False". The fragment closes a section with SectionEnd but opens none, so a Section line
         /// must come before it.
         /// </summary>
-        public static string conf = "  \r\n  ; Write dosbox.conf -----------------------------------------\r\n" +
+        public static string conf => "  \r\n  ; Write dosbox.conf -----------------------------------------\r\n" +
                                "  SetOutPath \"$INSTDIR\"\r\n" +
                                "  FileOpen $9 \"$INSTDIR\\dosbox.conf\" w\r\n" +
                                "  FileWrite $9 '[sdl]$\\r$\\n'\r\n" +
@@ -390,7 +388,7 @@ namespace NSISPublisher
         public static string projOutPath = null;
         public static bool includeSRC = true;
         /// <summary>
-        /// Fixed into nsiSCI0Strings.conf at that class's first use; see there.
+        /// Read into each template's conf whenever a script is built.
         /// </summary>
         public static bool projAspect = true;
         public static bool loggingInst = true;

@@ -218,9 +218,7 @@ namespace NSISPublisher {
 			+"  File \"WORDS.TOK\"\r\n";
 
 		/// <summary>
-		/// conf reads this field while it is being initialized, so it must stay above conf.
-		/// Props.projAspect is also read only once, at type initialization, so later changes to it
-		/// do not reach conf.
+		/// conf reads this field, and reads Props.projAspect each time the script is built.
 		/// </summary>
 		private static string capTXT = mkNSIPath+"\\Publish\\DOSBox Captures.txt";
 		/// <summary>
@@ -230,7 +228,7 @@ namespace NSISPublisher {
 		/// switches to current only so that $LocalAppData points at the user's folder for the
 		/// capture file, then switches back to all.
 		/// </summary>
-		public static string conf = "  \r\n"
+		public static string conf => "  \r\n"
 			+"  ; Write dosbox.conf -----------------------------------------\r\n"
 			+"  SetOutPath \"$INSTDIR\"\r\n"
 			+"  FileOpen $9 \"$INSTDIR\\dosbox.conf\" w\r\n"

@@ -217,12 +217,11 @@ SectionEnd
 		/// </summary>
 		private static string capTXT = mkNSIPath + @"\Publish\DOSBox Captures.txt";
 		/// <summary>
-		/// A static field initializer, so Props.projAspect is read once, when this class is first
-		/// touched; a later change to it is not reflected in this string. The block has no Section
+		/// Built each time it is read, so it carries the current Props.projAspect. The block has no Section
 		/// line of its own but ends with SectionEnd, so the caller must put a Section header before
 		/// it.
 		/// </summary>
-		public static string conf = @"  
+		public static string conf => @"  
   ; Write dosbox.conf -----------------------------------------
   SetOutPath ""$INSTDIR""
   FileOpen $9 ""$INSTDIR\dosbox.conf"" w

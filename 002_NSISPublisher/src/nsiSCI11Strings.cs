@@ -192,9 +192,10 @@ namespace NSISPublisher
         /// <summary>
         /// The [autoexec] lines mount the install folder as drive C and run INTERP_EXE; that line
         /// uses backquotes because the value is expanded at compile time and may hold characters
-        /// that would break single quotes.
+        /// that would break single quotes. Built each time it is read, so it carries the current
+        /// Props.projAspect.
         /// </summary>
-        public static string conf =
+        public static string conf =>
             "  \r\n" +
             "  ; Write dosbox.conf -----------------------------------------\r\n" +
             "  SetOutPath \"$INSTDIR\"\r\n" +
