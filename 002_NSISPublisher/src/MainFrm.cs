@@ -128,6 +128,10 @@ namespace NSISPublisher
 		/// </summary>
 		public void Compile ()
 		{
+			if (String.IsNullOrEmpty (scriptFile)) {
+				statusbarMainMessage.Text = "No script to compile: publish a project or open a script first.";
+				return;
+			}
 			if (altered == true) {
 				File.WriteAllText (scriptFile, scriptbox.Text);
 				srptContent = scriptbox.Text;
