@@ -6,8 +6,6 @@ namespace NSISPublisher.Tests
 {
     public class DOSBoxLauncherTests
     {
-        static readonly string stubs = Path.GetFullPath(Path.Combine(SampleGame.ProgramFolder, "..", "..", "..", "..", "stubs"));
-
         /// <summary>An installed game's folder: the launcher, dosbox.conf and the DOSBox and sciAudio stand-ins.</summary>
         static string InstalledGame()
         {
@@ -15,8 +13,8 @@ namespace NSISPublisher.Tests
             Directory.CreateDirectory(Path.Combine(game, "DOSBox"));
             Directory.CreateDirectory(Path.Combine(game, "sciAudio"));
             File.Copy(Path.Combine(SampleGame.ProgramFolder, "DOSBoxLauncher.exe"), Path.Combine(game, "DOSBoxLauncher.exe"));
-            File.Copy(Path.Combine(stubs, "DOSBox", "DOSBox.exe"), Path.Combine(game, "DOSBox", "dosbox.exe"));
-            File.Copy(Path.Combine(stubs, "sciAudio", "sciAudio.exe"), Path.Combine(game, "sciAudio", "sciAudio.exe"));
+            File.Copy(Path.Combine(SampleGame.Stubs, "DOSBox", "DOSBox.exe"), Path.Combine(game, "DOSBox", "dosbox.exe"));
+            File.Copy(Path.Combine(SampleGame.Stubs, "sciAudio", "sciAudio.exe"), Path.Combine(game, "sciAudio", "sciAudio.exe"));
             Process.Start("chmod", "+x \"" + game + "/DOSBox/dosbox.exe\" \"" + game + "/sciAudio/sciAudio.exe\"").WaitForExit();
             return game;
         }

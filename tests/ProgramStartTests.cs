@@ -9,7 +9,7 @@ namespace NSISPublisher.Tests
     public class ProgramStartTests
     {
         static readonly string exe = Path.Combine(SampleGame.ProgramFolder, "NSISPublisher.exe");
-        static readonly string registerNSIS = Path.GetFullPath(Path.Combine(SampleGame.ProgramFolder, "..", "..", "..", "..", "stubs", "makensis", "register-nsis.sh"));
+        static readonly string registerNSIS = Path.Combine(SampleGame.Stubs, "makensis", "register-nsis.sh");
 
         static Process Start(string argument, string machine)
         {

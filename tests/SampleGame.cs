@@ -8,6 +8,7 @@ namespace NSISPublisher.Tests
     static class SampleGame
     {
         public static string ProgramFolder = Path.GetDirectoryName(new Uri(typeof(MainFrm).Assembly.CodeBase).LocalPath);
+        public static string Stubs = Path.GetFullPath(Path.Combine(ProgramFolder, "..", "..", "..", "..", "stubs"));
 
         /// <summary>A new game folder holding the given files (and LICENSE.TXT, which the script's license page reads).</summary>
         public static string Make(params string[] files)

@@ -106,9 +106,7 @@ namespace NSISPublisher
 			try {
 				scriptbox.Text = File.ReadAllText (scriptFile);
 			} catch (Exception ex) {
-				string message = "Error: " + ex.Message;
-				statusbarMainMessage.Text = message;
-				ErrorLogging.WriteLog ("Error: " + DateTime.Now.ToString ("MM/dd/yyyy, h:mm:ss tt") + " " + message);
+				ShowError (ex);
 				return;
 			}
 			srptContent = scriptbox.Text;
@@ -169,14 +167,22 @@ namespace NSISPublisher
 			try {
 				makensis.Start ();
 			} catch (Exception ex) {
-				string message = "Error: " + ex.Message;
-				statusbarMainMessage.Text = message;
-				ErrorLogging.WriteLog ("Error: " + DateTime.Now.ToString ("MM/dd/yyyy, h:mm:ss tt") + " " + message);
+				ShowError (ex);
 				return;
 			}
 			statusbarMainMessage.Text = "Compiling " + scriptFile;
 			makensis.BeginOutputReadLine ();
 			makensis.BeginErrorReadLine ();
+		}
+		
+		/// <summary>
+		/// Shows a failure in the status bar and writes it to the error log.
+		/// </summary>
+		void ShowError (Exception ex)
+		{
+			string message = "Error: " + ex.Message;
+			statusbarMainMessage.Text = message;
+			ErrorLogging.WriteLog ("Error: " + DateTime.Now.ToString ("MM/dd/yyyy, h:mm:ss tt") + " " + message);
 		}
 		
 		void makensis_Exited (object sender, EventArgs e)
