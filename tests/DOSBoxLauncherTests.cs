@@ -30,9 +30,16 @@ namespace NSISPublisher.Tests
         public void RunsDOSBoxWithTheGameConfWhileSciAudioRuns()
         {
             string game = InstalledGame();
+            // DOSBox waits up to 5 seconds for sciAudio to start, then notes in sciAudio's log
+            // that it ran.
+            string dosbox = Path.Combine(game, "DOSBox", "dosbox.exe");
+            File.Move(dosbox, dosbox + ".standin");
+            File.WriteAllText(dosbox, "#!/bin/sh\ncd \"$(dirname \"$0\")\"\nfor i in $(seq 50); do grep -q started ../sciAudio/sciAudio.log && break; sleep 0.1; done\n"
+                + "echo dosbox >> ../sciAudio/sciAudio.log\nexec ./dosbox.exe.standin \"$@\"\n");
+            Process.Start("chmod", "+x \"" + dosbox + "\"").WaitForExit();
             Launch(game);
             Assert.Equal("-conf\n" + game + "/dosbox.conf\n", File.ReadAllText(Path.Combine(game, "DOSBox", "dosbox-args.txt")));
-            Assert.Equal("started\nexited\n", File.ReadAllText(Path.Combine(game, "sciAudio", "sciAudio.log")));
+            Assert.Equal("started\ndosbox\nexited\n", File.ReadAllText(Path.Combine(game, "sciAudio", "sciAudio.log")));
         }
 
         [Fact]

@@ -46,8 +46,10 @@ namespace NSISPublisher.Tests
         {
             string first = SampleGame.Make("SCIV.EXE", "RESOURCE.000");
             string second = SampleGame.Make("SCIV.EXE", "RESOURCE.000");
+            string third = SampleGame.Make("SCIV.EXE", "RESOURCE.000");
             Directory.Delete(Path.Combine(first, "Publish_Include"), true);
             Directory.Delete(Path.Combine(second, "Publish_Include"), true);
+            Directory.Delete(Path.Combine(third, "Publish_Include"), true);
             Ui.Run(window =>
             {
                 SampleGame.Fill(window, first, "SCI0 Parser Interface", "SCIV.EXE");
@@ -64,9 +66,12 @@ namespace NSISPublisher.Tests
                 Assert.True(Directory.Exists(Path.Combine(second, "Publish_Include")));
                 Assert.False(Directory.Exists(Path.Combine(first, "Publish_Include")));
 
+                SampleGame.Fill(window, third, "SCI0 Parser Interface", "SCIV.EXE");
                 Settings.Default.missingIncludeWarning = false;
                 Publish(window);
-                Assert.Equal(new[] { "Missing Folder", "Missing Folder", "Missing Folder", "Script Exists" }, Ui.Dialogs.ToArray());
+                Assert.True(Directory.Exists(Path.Combine(third, "Publish_Include")));
+                Assert.True(File.Exists(Path.Combine(third, "Setup Script.nsi")));
+                Assert.Equal(new[] { "Missing Folder", "Missing Folder", "Missing Folder" }, Ui.Dialogs.ToArray());
             }, "Cancel", "No", "Yes");
         }
 
@@ -95,6 +100,7 @@ namespace NSISPublisher.Tests
                 Settings.Default.scriptOverwrite = "noOverWrite";
                 Publish(window);
                 Assert.Equal("; kept", File.ReadAllText(nsi));
+                global::NSISPublisher.Publish.overwrite = false;
                 Settings.Default.scriptOverwrite = "overWrite";
                 Publish(window);
                 Assert.NotEqual("; kept", File.ReadAllText(nsi));
@@ -160,6 +166,7 @@ namespace NSISPublisher.Tests
                 string script = SampleGame.Script(game);
                 Assert.Single(Lines(script, "Delete \"$INSTDIR/Maps/Town/town.txt\""));
                 Assert.Single(Lines(script, "RMDir /REBOOTOK \"$INSTDIR/Maps\""));
+                Assert.Single(Lines(script, "RMDir /REBOOTOK \"$INSTDIR/Maps/Town\""));
                 Assert.True(script.IndexOf("RMDir /REBOOTOK \"$INSTDIR/Maps/Town\"") < script.IndexOf("RMDir /REBOOTOK \"$INSTDIR/Maps\""));
                 Assert.Contains("FileWrite $9 'aspect= False$\\r$\\n'", script);
                 Assert.Contains("Template AGI\\ConfNoAspect.exe\"", script);
