@@ -40,7 +40,8 @@ namespace NSISPublisher
 			yesBtn.TabIndex = 10;
 			yesBtn.Text = "Yes";
 			yesBtn.UseVisualStyleBackColor = true;
-			// Publish reads the answer from the missingSVGReadMeWarning setting once the dialog closes.
+			// Publish reads the answer from the missingSVGReadMeWarning setting once the dialog
+			// closes.
 			yesBtn.Click += new global::System.EventHandler (yesBtn_Click);
 			//
 			//noBtn

@@ -172,8 +172,8 @@ namespace NSISPublisher
 
         /// <summary>
         /// Built each time it is read, so it carries the current Props.projAspect; a bool joins the
-        /// string as "True" or "False". The fragment closes a section with SectionEnd but opens none, so a Section line
-        /// must come before it.
+        /// string as "True" or "False". The fragment closes a section with SectionEnd but opens
+        /// none, so a Section line must come before it.
         /// </summary>
         public static string conf => "  \r\n  ; Write dosbox.conf -----------------------------------------\r\n" +
                                "  SetOutPath \"$INSTDIR\"\r\n" +

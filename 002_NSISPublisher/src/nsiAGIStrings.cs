@@ -218,7 +218,7 @@ namespace NSISPublisher {
 			+"  File \"WORDS.TOK\"\r\n";
 
 		/// <summary>
-		/// conf reads this field, and reads Props.projAspect each time the script is built.
+		/// conf reads this field.
 		/// </summary>
 		private static string capTXT = mkNSIPath+"\\Publish\\DOSBox Captures.txt";
 		/// <summary>
@@ -226,7 +226,8 @@ namespace NSISPublisher {
 		/// block mounts the install folder as C: and runs ${INTERP_EXE}. That line uses backquotes
 		/// because the value is wrapped in both single and double quotes. The shell context
 		/// switches to current only so that $LocalAppData points at the user's folder for the
-		/// capture file, then switches back to all.
+		/// capture file, then switches back to all. It reads Props.projAspect each time the script
+		/// is built.
 		/// </summary>
 		public static string conf => "  \r\n"
 			+"  ; Write dosbox.conf -----------------------------------------\r\n"

@@ -217,9 +217,9 @@ SectionEnd
 		/// </summary>
 		private static string capTXT = mkNSIPath + @"\Publish\DOSBox Captures.txt";
 		/// <summary>
-		/// Built each time it is read, so it carries the current Props.projAspect. The block has no Section
-		/// line of its own but ends with SectionEnd, so the caller must put a Section header before
-		/// it.
+		/// Built each time it is read, so it carries the current Props.projAspect. The block has
+		/// no Section line of its own but ends with SectionEnd, so the caller must put a Section
+		/// header before it.
 		/// </summary>
 		public static string conf => @"  
   ; Write dosbox.conf -----------------------------------------
