@@ -95,14 +95,8 @@ namespace NSISPublisher.Tests
         /// <summary>Keeps the UI thread's messages going until condition holds.</summary>
         public static void WaitFor(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                    throw new TimeoutException();
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            if (!Processes.WaitFor(() => { Application.DoEvents(); return condition(); }))
+                throw new TimeoutException();
         }
     }
 }
