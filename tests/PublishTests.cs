@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using NSISPublisher.Properties;
 using Xunit;
@@ -182,6 +183,41 @@ namespace NSISPublisher.Tests
             File.WriteAllBytes(Path.Combine(game, "NOTES.DOC"), new byte[200]);
             Props.projPath = game;
             Assert.Equal(1500, GetSizes.GetInstallSize(game));
+        }
+
+        [Fact]
+        public void PublisherInAFolderWithAnAccentPacksItsOwnFiles()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "Éditeur " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            foreach (string file in Directory.GetFiles(SampleGame.ProgramFolder, "*", SearchOption.AllDirectories))
+            {
+                string target = copy + file.Substring(SampleGame.ProgramFolder.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            string[] games = { SampleGame.Make("SCIV.EXE", "RESOURCE.000"), SampleGame.Make("SCIDHUV.EXE", "RESOURCE.000") };
+            // The copy runs in its own application domain, so its classes take their paths from it.
+            AppDomain domain = AppDomain.CreateDomain("copy", null, new AppDomainSetup { ApplicationBase = copy });
+            domain.SetData("games", games);
+            domain.DoCallBack(PublishSci0AndSci1);
+            foreach (string game in games)
+            {
+                string script = SampleGame.Script(game);
+                Assert.Contains("!define DB_SRC_PATH \"" + copy + "\\DOSBox\"", script);
+                Assert.Contains("File \"" + copy + "\\Publish\\DOSBox Captures.txt\"", script);
+            }
+        }
+
+        static void PublishSci0AndSci1()
+        {
+            string[] games = (string[])AppDomain.CurrentDomain.GetData("games");
+            Ui.Run(window =>
+            {
+                SampleGame.Fill(window, games[0], "SCI0 Parser Interface", "SCIV.EXE");
+                Publish(window);
+                SampleGame.Fill(window, games[1], "SCI1", "SCIDHUV.EXE");
+                Publish(window);
+            });
         }
 
         /// <summary>Publishes from the project tab, as a user does.</summary>

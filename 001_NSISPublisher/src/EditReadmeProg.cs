@@ -9,10 +9,10 @@ namespace NSISPublisher {
 	class EditReadmeProg {
 
 		/// <summary>
-		/// CodeBase is a file URI, so AbsolutePath keeps spaces escaped as %20; only that escape is
-		/// undone here, so other escaped characters would stay in the path.
+		/// CodeBase is a file URI, so AbsolutePath keeps characters such as spaces escaped; they are
+		/// all turned back here.
 		/// </summary>
-		static string editEXE = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath.Replace("%20", " ");
+		static string editEXE = Uri.UnescapeDataString(new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
 		static string editEXEName = Path.GetFileName(editEXE);
 		static string nsisPubPath = Path.GetDirectoryName(editEXE);
 		static string templateReadme = nsisPubPath + "\\Include\\README.TXT";

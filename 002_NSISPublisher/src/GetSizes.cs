@@ -12,7 +12,7 @@ namespace NSISPublisher {
 	/// </summary>
 	internal class GetSizes {
 		public static string mkNSIEXE = new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath; // Executable Path for use in Publish
-		public static string mkNSIPath = System.IO.Path.GetDirectoryName(mkNSIEXE).Replace("%20", " "); // Stores the folder path to the executable
+		public static string mkNSIPath = System.Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(mkNSIEXE)); // Stores the folder path to the executable
 		public static bool accessErr = false;
 		public static ErrorLogging errorLogging = new ErrorLogging();
 		/// <summary>

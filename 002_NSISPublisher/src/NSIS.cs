@@ -12,9 +12,8 @@ namespace NSISPublisher
         {
             // Get executing assembly folder
             string SourcePath = new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-            // CodeBase is a file URI, so its AbsolutePath is escaped; only "%20" is turned back
-            // into a space.
-            string AppPath = System.IO.Path.GetDirectoryName(SourcePath).Replace("%20", " ");
+            // CodeBase is a file URI, so its AbsolutePath is escaped; the escapes are turned back.
+            string AppPath = System.Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(SourcePath));
 
             string nsisPath = null;
             String nsisD = null;

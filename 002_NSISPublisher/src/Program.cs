@@ -9,11 +9,11 @@ namespace NSISPublisher
     {
 
         /// <summary>
-        /// CodeBase is a URI, so AbsolutePath leaves spaces escaped as %20; only that escape is
+        /// CodeBase is a URI, so AbsolutePath leaves characters such as spaces escaped; they are
         /// undone here.
         /// </summary>
         private static String exe = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        private static String exePath = Path.GetDirectoryName(exe).Replace("%20", " ");
+        private static String exePath = Uri.UnescapeDataString(Path.GetDirectoryName(exe));
         public static Boolean passedArgs = false;
         public static String passedPath = null;
         private static String scriptFile;

@@ -19,11 +19,10 @@ namespace NSISPublisher
     {
         public static string mkNSIEXE = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// CodeBase gives a file URI, and AbsolutePath leaves spaces escaped, so "%20" is turned
-        /// back into a space before the folder name is used in script paths. Other escaped
-        /// characters stay as they are.
+        /// CodeBase gives a file URI, and AbsolutePath leaves characters such as spaces escaped,
+        /// so the escapes are turned back before the folder name is used in script paths.
         /// </summary>
-        public static string mkNSIPath = Path.GetDirectoryName(mkNSIEXE).Replace("%20", " ");
+        public static string mkNSIPath = Uri.UnescapeDataString(Path.GetDirectoryName(mkNSIEXE));
         public static string dbSRC = mkNSIPath + "\\DOSBox";
         /// <summary>
         /// The script is written with the NSIS !define command, so these paths are plain quoted

@@ -7,10 +7,10 @@ namespace NSISPublisher
     {
         /// <summary>
         /// Uri.AbsolutePath keeps percent-escapes, so a space in the install folder arrives here as
-        /// %20. The line below turns those back into spaces.
+        /// %20. The line below turns the escapes back into their characters.
         /// </summary>
         public static string mkNSIEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        public static string mkNSIPath = Path.GetDirectoryName(mkNSIEXE).Replace("%20", " ");
+        public static string mkNSIPath = Uri.UnescapeDataString(Path.GetDirectoryName(mkNSIEXE));
         /// <summary>
         /// DOSBox folder next to this executable. It is derived from mkNSIPath, so it must be
         /// declared after it.

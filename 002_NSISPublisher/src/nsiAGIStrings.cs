@@ -10,11 +10,11 @@ namespace NSISPublisher {
 	/// </summary>
 	internal class nsiAGIStrings {
 		/// <summary>
-		/// CodeBase is a URI. AbsolutePath keeps spaces escaped as %20, which is why the next line
-		/// turns them back into spaces. No other escaped characters are restored.
+		/// CodeBase is a URI. AbsolutePath keeps characters such as spaces escaped, which is why the
+		/// next line turns the escapes back.
 		/// </summary>
 		public static string mkNSIEXE = new System.Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath; // Executable Path for use in Publish
-		public static string mkNSIPath = System.IO.Path.GetDirectoryName(mkNSIEXE).Replace("%20", " "); // Stores the folder path to the executable
+		public static string mkNSIPath = System.Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(mkNSIEXE)); // Stores the folder path to the executable
 		/// <summary>
 		/// Static initializers run in textual order, so mkNSIPath must stay above every field that
 		/// is built from it.

@@ -12,10 +12,9 @@ namespace NSISPublisher
 		/// </summary>
 		public static string mkNSIEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
 		/// <summary>
-		/// Only %20 is turned back into a space here; any other escaped character stays escaped in
-		/// the path.
+		/// The escapes are turned back into their characters here.
 		/// </summary>
-		public static string mkNSIPath = Path.GetDirectoryName(mkNSIEXE).Replace("%20", " "); // Directory containing application
+		public static string mkNSIPath = Uri.UnescapeDataString(Path.GetDirectoryName(mkNSIEXE)); // Directory containing application
 		/// <summary>
 		/// Every file named in the sections block must exist under this folder when the script is
 		/// compiled, or the NSIS compiler stops at the File command.

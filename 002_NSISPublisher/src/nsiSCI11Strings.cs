@@ -14,10 +14,10 @@ namespace NSISPublisher
         // Executable and sources
         public static string mkNSIEXE = (new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).AbsolutePath;
         /// <summary>
-        /// CodeBase is a URI, so AbsolutePath leaves spaces escaped as %20; only that escape is
-        /// turned back, and other escaped characters stay escaped in the folder path.
+        /// CodeBase is a URI, so AbsolutePath leaves characters such as spaces escaped; the
+        /// escapes are turned back in the folder path.
         /// </summary>
-        public static string mkNSIPath = Path.GetDirectoryName(mkNSIEXE).Replace("%20"," ");
+        public static string mkNSIPath = Uri.UnescapeDataString(Path.GetDirectoryName(mkNSIEXE));
         /// <summary>
         /// The DOSBox files are looked for beside the running executable, so moving the tool
         /// without its DOSBox folder breaks every generated File line in the DOSBox section.

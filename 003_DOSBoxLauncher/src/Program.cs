@@ -9,10 +9,9 @@ namespace DOSBoxLauncher
     {
         private static string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// CodeBase is a URI, so AbsolutePath keeps escapes; only %20 is turned back into a space,
-        /// and other escaped characters stay encoded.
+        /// CodeBase is a URI, so AbsolutePath keeps escapes; they are turned back here.
         /// </summary>
-        private static string gamePath = Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        private static string gamePath = Uri.UnescapeDataString(Path.GetDirectoryName(assembPath));
         /// <summary>
         /// Fixed once when the class loads; the log entries below format their own time instead.
         /// </summary>
