@@ -36,6 +36,10 @@ namespace NSISPublisher.Tests
 
                     Assert.True(File.Exists(Path.Combine(game, "SQUEST_Setup.exe")), family[0] + ":\n" + window.outputTxtBox.Text);
                     Assert.Contains("Output: \"" + game + "/SQUEST_Setup.exe\"", window.outputTxtBox.Text);
+                    // The uninstaller deletes the desktop shortcut by the name the installer gives it.
+                    string script = SampleGame.Script(game);
+                    Assert.Contains("CreateShortCut \"$DESKTOP\\${GAME_FILE_NAME}.lnk\"", script);
+                    Assert.Contains("Delete \"$DESKTOP\\${GAME_FILE_NAME}.lnk\"", script);
                 }
 
                 window.scriptbox.AppendText("\r\n; edited");

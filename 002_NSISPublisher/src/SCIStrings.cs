@@ -220,7 +220,7 @@ namespace NSISPublisher
                                "  \r\n" +
                                "  SetShellVarContext current\r\n" +
                                "  SetOutPath \"$LocalAppData\\DOSBox\\capture\"\r\n  File \"" + capTXT + "\"\r\n" +
-                               "  SetShellVarContext all\r\n  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$LocalAppData\\DOSBox\\capture\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"\r\n" +
+                               "  SetShellVarContext all\r\n  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$OUTDIR\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"\r\n" +
                                "  !insertmacro MUI_STARTMENU_WRITE_END\r\nSectionEnd\r\n";
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace NSISPublisher
                                       "\r\n  Delete \"$INSTDIR\\INSTALL.HLP\"" +
                                       "\r\n  Delete \"${PRODUCT_ICON}\"" +
                                       "\r\n  Delete \"$INSTDIR\\game.ini\"" +
-                                      "\r\n  Delete \"install.log\"" +
+                                      "\r\n  Delete \"$INSTDIR\\install.log\"" +
                                       "\r\n  Delete \"$INSTDIR\\INSTALL.SCR\"" +
                                       "\r\n  Delete \"$INSTDIR\\GMDRV_README.TXT\"" +
                                       "\r\n  Delete \"$INSTDIR\\INSTALL.TXT\"" +
@@ -327,7 +327,7 @@ namespace NSISPublisher
         /// </summary>
         public static string delShortcuts = "  \r\n" +
                                       "  ; Delete Shortcuts ------------------------------------------\r\n" +
-                                      "  SetShellVarContext all\r\n  Delete \"$DESKTOP\\${PRODUCT_NAME}.lnk\"\r\n  \r\n" +
+                                      "  SetShellVarContext all\r\n  Delete \"$DESKTOP\\${GAME_FILE_NAME}.lnk\"\r\n  \r\n" +
                                       "  !insertmacro MUI_STARTMENU_GETFOLDER \"Application\" $ICONS_GROUP\r\n" +
                                       "  Delete \"$SMPROGRAMS\\$ICONS_GROUP\\${GAME_FILE_NAME}.lnk\"\r\n" +
                                       "  Delete \"$SMPROGRAMS\\$ICONS_GROUP\\Configure ${SHORT_NAME}.lnk\"\r\n" +

@@ -226,8 +226,8 @@ namespace NSISPublisher {
 		/// block mounts the install folder as C: and runs ${INTERP_EXE}. That line uses backquotes
 		/// because the value is wrapped in both single and double quotes. The shell context
 		/// switches to current only so that $LocalAppData points at the user's folder for the
-		/// capture file, then switches back to all. It reads Props.projAspect each time the script
-		/// is built.
+		/// capture file, then switches back to all; the captures shortcut targets $OUTDIR, still that
+		/// folder. It reads Props.projAspect each time the script is built.
 		/// </summary>
 		public static string conf => "  \r\n"
 			+"  ; Write dosbox.conf -----------------------------------------\r\n"
@@ -282,7 +282,7 @@ namespace NSISPublisher {
 			+"  SetOutPath \"$LocalAppData\\DOSBox\\capture\"\r\n"
 			+"  File \""+capTXT+"\"\r\n"
 			+"  SetShellVarContext all\r\n"
-			+"  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$LocalAppData\\DOSBox\\capture\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"\r\n"
+			+"  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$OUTDIR\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"\r\n"
 			+"  !insertmacro MUI_STARTMENU_WRITE_END\r\n"
 			+"SectionEnd\r\n";
 
@@ -384,7 +384,7 @@ namespace NSISPublisher {
 			+"  Delete \"$INSTDIR\\uninst.exe\"\r\n"
 			+"  Delete \"${PRODUCT_ICON}\"\r\n"
 			+"  Delete \"$INSTDIR\\game.ini\"\r\n"
-			+"  Delete \"install.log\"\r\n"
+			+"  Delete \"$INSTDIR\\install.log\"\r\n"
 			+"  Delete \"$INSTDIR\\*.OVL\"\r\n"
 			+"  Delete \"$INSTDIR\\WORDS.TOK\"\r\n"
 			+"  Delete \"$INSTDIR\\stderr.txt\"\r\n"
@@ -397,7 +397,7 @@ namespace NSISPublisher {
 		public static string delShortcuts = "  \r\n"
 			+"  ; Delete Shortcuts ------------------------------------------\r\n"
 			+"  SetShellVarContext all\r\n"
-			+"  Delete \"$DESKTOP\\${PRODUCT_NAME}.lnk\"\r\n"
+			+"  Delete \"$DESKTOP\\${GAME_FILE_NAME}.lnk\"\r\n"
 			+"  \r\n"
 			+"  !insertmacro MUI_STARTMENU_GETFOLDER \"Application\" $ICONS_GROUP\r\n"
 			+"  Delete \"$SMPROGRAMS\\$ICONS_GROUP\\${GAME_FILE_NAME}.lnk\"\r\n"

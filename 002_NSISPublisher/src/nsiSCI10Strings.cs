@@ -273,7 +273,7 @@ SectionEnd
   SetOutPath ""$LocalAppData\DOSBox\capture""
   File """ + capTXT + @"""
   SetShellVarContext all
-  CreateShortCut ""$SMPROGRAMS\$ICONS_GROUP\DOSBox Captures.lnk"" ""$LocalAppData\DOSBox\capture"" """" ""$DOSBOX"" """" """" """" """"
+  CreateShortCut ""$SMPROGRAMS\$ICONS_GROUP\DOSBox Captures.lnk"" ""$OUTDIR"" """" ""$DOSBOX"" """" """" """" """"
   !insertmacro MUI_STARTMENU_WRITE_END
 SectionEnd
 ";
@@ -387,7 +387,7 @@ Section Uninstall
   Delete ""$INSTDIR\INSTALL.HLP""
   Delete ""${PRODUCT_ICON}""
   Delete ""$INSTDIR\game.ini""
-  Delete ""install.log""
+  Delete ""$INSTDIR\install.log""
   Delete ""$INSTDIR\*.MAP""
   Delete ""$INSTDIR\*.MSG""
   Delete ""$INSTDIR\*.P16""
@@ -419,7 +419,7 @@ Section Uninstall
 		public static string delShortcuts = @"  
   ; Delete Shortcuts ------------------------------------------
   SetShellVarContext all
-  Delete ""$DESKTOP\${PRODUCT_NAME}.lnk""
+  Delete ""$DESKTOP\${GAME_FILE_NAME}.lnk""
   
   !insertmacro MUI_STARTMENU_GETFOLDER ""Application"" $ICONS_GROUP
   Delete ""$SMPROGRAMS\$ICONS_GROUP\${GAME_FILE_NAME}.lnk""

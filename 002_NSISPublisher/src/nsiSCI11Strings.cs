@@ -249,7 +249,7 @@ namespace NSISPublisher
             "  SetOutPath \"$LocalAppData\\DOSBox\\capture\"\r\n" + //used to create Captures Folder in Programs
             "  File \"" + capTXT + "\"\r\n" + //used to create Captures Folder in Programs
             "  SetShellVarContext all\r\n" +
-            "  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$LocalAppData\\DOSBox\\capture\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"" + "\r\n" +
+            "  CreateShortCut \"$SMPROGRAMS\\$ICONS_GROUP\\DOSBox Captures.lnk\" \"$OUTDIR\" \"\" \"$DOSBOX\" \"\" \"\" \"\" \"\"" + "\r\n" +
             "  !insertmacro MUI_STARTMENU_WRITE_END\r\n" +
             "SectionEnd\r\n";
         /// <summary>
@@ -346,7 +346,7 @@ namespace NSISPublisher
             "  Delete \"$INSTDIR\\*.HEP\"\r\n" +
             "  Delete \"${PRODUCT_ICON}\"\r\n" +
             "  Delete \"$INSTDIR\\game.ini\"\r\n" +
-            "  Delete \"install.log\"\r\n" +
+            "  Delete \"$INSTDIR\\install.log\"\r\n" +
             "  Delete \"$INSTDIR\\*.MAP\"\r\n" +
             "  Delete \"$INSTDIR\\*.MSG\"\r\n" +
             "  Delete \"$INSTDIR\\*.P56\"\r\n" +
@@ -371,7 +371,7 @@ namespace NSISPublisher
             "  \r\n" +
             "  ; Delete Shortcuts ------------------------------------------\r\n" +
             "  SetShellVarContext all\r\n" +
-            "  Delete \"$DESKTOP\\${PRODUCT_NAME}.lnk\"\r\n" +
+            "  Delete \"$DESKTOP\\${GAME_FILE_NAME}.lnk\"\r\n" +
             "  \r\n" +
             "  !insertmacro MUI_STARTMENU_GETFOLDER \"Application\" $ICONS_GROUP\r\n" +
             "  Delete \"$SMPROGRAMS\\$ICONS_GROUP\\${GAME_FILE_NAME}.lnk\"\r\n" +
