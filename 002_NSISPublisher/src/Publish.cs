@@ -773,11 +773,12 @@ namespace NSISPublisher
                 }
                 catch (Exception ex)
                 {
-                    // A write failure is shown and logged, but the build goes on, and the text is
-                    // still loaded into the editor.
+                    // A write failure is shown and logged, and the build stops there: nothing is
+                    // loaded into the editor or compiled.
                     string message = "Error: " + ex.Message;
                     MessageBox.Show(message);
                     ErrorLogging.WriteLog("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + message);
+                    return;
                 }
 
                 // The editor is loaded with the new text and marked unchanged, so it matches what
