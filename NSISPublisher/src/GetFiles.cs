@@ -20,15 +20,15 @@ namespace NSISPublisher
                 // share an extension keep the order the file system returns.
                 foreach (string file in Directory.GetFiles(target, "*.*").OrderBy(f => new FileInfo(f).Extension))
                 {
-                    string fileIgnore = Path.GetFileName(file).ToUpper();
+                    string name = Path.GetFileName(file).ToUpper();
                     string fileExt = Path.GetExtension(file).ToUpper();
 
-                    // Despite the name, a match here means the file is packed, not skipped;
-                    // everything else in the folder is left out.
-                    if ((fileIgnore == "AGI") || (fileIgnore == "HGC_FONT") || (fileIgnore.EndsWith("DIR")) || (fileIgnore == "OBJECT") || (fileIgnore.Contains("VOL.")) || (fileIgnore == Props.projInterpEXE) ||
-                        (fileExt == ".OVL") || (fileIgnore == "WORDS.TOK") || (fileIgnore == "VERSION") || (fileIgnore.StartsWith("RESOURCE.")) || (fileExt == ".DRV") || (fileIgnore == "INTERP.ERR") ||
-                        (fileIgnore.StartsWith("INSTALL.")) || (fileIgnore == "GMDRV_CHANGES") || (fileIgnore == "GMDRV_LICENSE") || (fileIgnore == "GMDRV_README.TXT") || (fileIgnore == "GUSDRV.COM") || // don't strip. needed for sound.
-                        (fileIgnore == "INTERP.TXT") || (fileIgnore.StartsWith("VIEW.")) || (fileIgnore.StartsWith("PIC.")) || (fileIgnore.StartsWith("SCRIPT.")) || (fileIgnore.StartsWith("SOUND.")) || (fileIgnore.StartsWith("VOCAB.")) || (fileIgnore.StartsWith("FONT.")) || (fileIgnore.StartsWith("CURSOR.")) || (fileIgnore.StartsWith("PATCH.")) ||
+                    // A match here means the file is packed; everything else in the folder is left
+                    // out.
+                    if ((name == "AGI") || (name == "HGC_FONT") || (name.EndsWith("DIR")) || (name == "OBJECT") || (name.Contains("VOL.")) || (name == Props.projInterpEXE) ||
+                        (fileExt == ".OVL") || (name == "WORDS.TOK") || (name == "VERSION") || (name.StartsWith("RESOURCE.")) || (fileExt == ".DRV") || (name == "INTERP.ERR") ||
+                        (name.StartsWith("INSTALL.")) || (name == "GMDRV_CHANGES") || (name == "GMDRV_LICENSE") || (name == "GMDRV_README.TXT") || (name == "GUSDRV.COM") || // don't strip. needed for sound.
+                        (name == "INTERP.TXT") || (name.StartsWith("VIEW.")) || (name.StartsWith("PIC.")) || (name.StartsWith("SCRIPT.")) || (name.StartsWith("SOUND.")) || (name.StartsWith("VOCAB.")) || (name.StartsWith("FONT.")) || (name.StartsWith("CURSOR.")) || (name.StartsWith("PATCH.")) ||
                         (fileExt == ".V16") || (fileExt == ".P16") || (fileExt == ".V56") || (fileExt == ".P56") || (fileExt == ".SCR") || (fileExt == ".TEX") || (fileExt == ".SND") || (fileExt == ".VOC") || (fileExt == ".FON") || (fileExt == ".CUR") || (fileExt == ".PAT") || (fileExt == ".PAL") || (fileExt == ".AUD") || (fileExt == ".SYN") || (fileExt == ".MSG") || (fileExt == ".MAP") || (fileExt == ".HEP") || (fileExt == ".WAV"))
                     {
                         // Yields a name relative to target, so the generated script must be

@@ -57,8 +57,8 @@ namespace NSISPublisher
                     if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
                     {
                         string dirReplace = dir.Replace(target, null);
-                        string del = Environment.NewLine + "  SetOutPath \"$INSTDIR" + dirReplace + "\"" + Environment.NewLine;
-                        filesList = filesList + del; // SEtOutPath for directory needed
+                        string setOutPath = Environment.NewLine + "  SetOutPath \"$INSTDIR" + dirReplace + "\"" + Environment.NewLine;
+                        filesList = filesList + setOutPath; // SetOutPath for directory needed
 
                         // Each RMDir line goes before the earlier ones, so children are removed
                         // before their parents; RMDir without /r removes only an empty folder.

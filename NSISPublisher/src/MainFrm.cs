@@ -12,7 +12,7 @@ namespace NSISPublisher
 	public partial class MainFrm
 	{
 		public static string scriptFile = null;
-		public static string srptContent = null;
+		public static string scriptContent = null;
 		public static string appTitle = "NSIS Publisher";
 		/// <summary>
 		/// Set when the editor's text is changed by hand; Compile saves the script first then.
@@ -109,7 +109,7 @@ namespace NSISPublisher
 				ShowError (ex);
 				return;
 			}
-			srptContent = scriptbox.Text;
+			scriptContent = scriptbox.Text;
 			Text = scriptFile + " - " + appTitle;
 			altered = false;
 			SetScriptTab ();
@@ -132,7 +132,7 @@ namespace NSISPublisher
 			}
 			if (altered == true) {
 				File.WriteAllText (scriptFile, scriptbox.Text);
-				srptContent = scriptbox.Text;
+				scriptContent = scriptbox.Text;
 				altered = false;
 			}
 			

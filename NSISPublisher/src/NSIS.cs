@@ -29,10 +29,10 @@ namespace NSISPublisher
             {
                 string ErrTxt = "Error: " + err.Message;
 
-                MainFrm __mc = (MainFrm)Application.OpenForms["MainFrm"];
+                MainFrm mainFrm = (MainFrm)Application.OpenForms["MainFrm"];
                 // Program calls this before the window exists.
-                if (__mc != null)
-                    __mc.statusbarMainMessage.Text = ErrTxt;
+                if (mainFrm != null)
+                    mainFrm.statusbarMainMessage.Text = ErrTxt;
 
                 MessageBox.Show(ErrTxt + Environment.NewLine + Environment.NewLine + "NSIS not found. You must download and install NSIS to use the Publish function." + Environment.NewLine + Environment.NewLine + "See http://nsis.sourceforge.net/ for details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				ErrorLogging.WriteLog("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + ErrTxt);
@@ -58,14 +58,14 @@ namespace NSISPublisher
 
 			//Copy Publish_Include 
 			string nsiPublish = nsisPath + "\\Include\\un.MoveFileFolder.nsh";
-			string desPublish = AppPath + "\\NSIS\\Publish_Include\\un.MoveFileFolder.nsh";
+			string sourcePublish = AppPath + "\\NSIS\\Publish_Include\\un.MoveFileFolder.nsh";
 
 			// An existing file is never overwritten, and copy failures are ignored.
 			if (!System.IO.File.Exists(nsiPublish))
 			{
 				try
 				{
-					System.IO.File.Copy(desPublish, nsiPublish);
+					System.IO.File.Copy(sourcePublish, nsiPublish);
 				}
 				catch
 				{
@@ -75,33 +75,33 @@ namespace NSISPublisher
 			string source1 = AppPath + "\\NSIS\\Plugins\\x86-ansi\\Aero.dll";
 			string source2 = AppPath + "\\NSIS\\Plugins\\x86-unicode\\Aero.dll";
 
-			string destDir1 = nsisPath + "\\Plugins\\Aero.dll";
-			string destDir2 = nsisPath + "\\Plugins\\x86-ansi\\Aero.dll";
-			string destDir3 = nsisPath + "\\Plugins\\x86-unicode\\Aero.dll";
+			string destFile1 = nsisPath + "\\Plugins\\Aero.dll";
+			string destFile2 = nsisPath + "\\Plugins\\x86-ansi\\Aero.dll";
+			string destFile3 = nsisPath + "\\Plugins\\x86-unicode\\Aero.dll";
 
 			// With no x86-ansi folder, the plugin is copied into the Plugins root. Otherwise both
 			// the ANSI and Unicode builds go into their subfolders.
 			if (!System.IO.Directory.Exists(nsisPath + "\\Plugins\\x86-ansi"))
 			{
-				if (!System.IO.File.Exists(destDir1))
+				if (!System.IO.File.Exists(destFile1))
 				{
 					try
 					{
-						System.IO.File.Copy(source1, destDir1);
+						System.IO.File.Copy(source1, destFile1);
 					}
 					catch
 					{
 					}
 				}
 			}
-			else if (System.IO.Directory.Exists(nsisPath + "\\Plugins\\x86-ansi") && !System.IO.File.Exists(destDir2))
+			else if (System.IO.Directory.Exists(nsisPath + "\\Plugins\\x86-ansi") && !System.IO.File.Exists(destFile2))
 			{
 				// Both copies share one try, so if the ANSI copy fails the Unicode copy is skipped
 				// as well.
 				try
 				{
-					System.IO.File.Copy(source1, destDir2);
-					System.IO.File.Copy(source2, destDir3);
+					System.IO.File.Copy(source1, destFile2);
+					System.IO.File.Copy(source2, destFile3);
 				}
 				catch
 				{

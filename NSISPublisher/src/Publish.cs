@@ -122,10 +122,10 @@ namespace NSISPublisher
 
                 // This is the quoted value for the template path define at the end of the fileInfo
                 // template. The ${TEMPLATE_PATH} paths for the Conf.exe files below rely on it.
-                string datapathfixer = "\"" + mkNSIPath + "\\Templates\"" + br; // Recent fix of path for data scripts to be imported from templates folder correctly.
+                string templatePath = "\"" + mkNSIPath + "\\Templates\"" + br; // Recent fix of path for data scripts to be imported from templates folder correctly.
                 string dbsrc = "!define DB_SRC_PATH \"" + dbSRC + "\"" + br;
-                string extfix = "!define MAIN_EXE \"" + Props.projMainEXE + "\" ; Name of Windows Launcher" + br;
-                string intfix = "!define INTERP_EXE \"" + Props.projInterpEXE + "\" ; AGI.COM, SIERRA.COM, SCIV.EXE, SCIDHUV.EXE, SIERRA.EXE" + br;
+                string mainExe = "!define MAIN_EXE \"" + Props.projMainEXE + "\" ; Name of Windows Launcher" + br;
+                string interpExe = "!define INTERP_EXE \"" + Props.projInterpEXE + "\" ; AGI.COM, SIERRA.COM, SCIV.EXE, SCIDHUV.EXE, SIERRA.EXE" + br;
 
                 // The fixed 4504560 bytes are added to the measured game and include sizes for the
                 // main section. Worked example: 10,000,000 bytes of game files plus 0 includes
@@ -154,7 +154,7 @@ namespace NSISPublisher
                 {
                     srcSecSize = null;
                 }
-                string secDef = datapathfixer + dbsrc + extfix + intfix + sec1Size + srcSecSize;
+                string secDef = templatePath + dbsrc + mainExe + interpExe + sec1Size + srcSecSize;
 
                 // This supplies only the closing quote, so the gameInfo template must end with an
                 // opening quote for the URL define.
@@ -218,7 +218,7 @@ namespace NSISPublisher
                 if (Props.projEngine == "SCI1.1") {
                     confExeLoc = "${TEMPLATE_PATH}\\Template SCI11\\" + confExe;
                 }
-                string adelib = "  File /oname=Conf.exe \"" + confExeLoc + "\"" + br;
+                string confExeFile = "  File /oname=Conf.exe \"" + confExeLoc + "\"" + br;
                 #endregion
                 #region Stray File Cleanup
                 // These Delete lines remove the fixed set of DOSBox files that the install puts in
@@ -256,14 +256,14 @@ namespace NSISPublisher
                 // above, so it has to be read after that call.
                 string unFiles = GetIncludeFiles.unFiles;
 
-                string fileMissingSvgWarning = null;
+                string saveGamesReadme = null;
                 // With the warning turned on, the save-games readme is bundled if it exists in the
                 // tool's Publish folder. If it is missing, the user is asked whether to go on.
                 if (Properties.Settings.Default.missingSVGReadMeWarning == true)
                 {
                     if (File.Exists(mkNSIPath + "\\Publish\\Save Games Readme.txt") == true)
                     {
-                        fileMissingSvgWarning = "File \"" + mkNSIPath + "\\Publish\\Save Games Readme.txt\"" + br;
+                        saveGamesReadme = "File \"" + mkNSIPath + "\\Publish\\Save Games Readme.txt\"" + br;
                     }
                     else
                     {
@@ -274,18 +274,18 @@ namespace NSISPublisher
                         // without writing a script.
                         if (Properties.Settings.Default.missingSVGReadMeWarning == false)
                         {
-                            fileMissingSvgWarning = null;
+                            saveGamesReadme = null;
                         }
                         else
                         {
-                            fileMissingSvgWarning = null;
+                            saveGamesReadme = null;
                             return;
                         }
                     }
                 }
                 else
                 {
-                    fileMissingSvgWarning = null;
+                    saveGamesReadme = null;
                 }
                 string sfxInc = null;
                 string sfxIncPublish = null;
@@ -510,10 +510,10 @@ namespace NSISPublisher
                             {
                                 if (!String.IsNullOrEmpty(file))
                                 {
-                                    string ext = file.Replace(rsrcPath, string.Empty);
+                                    string srcFileName = file.Replace(rsrcPath, string.Empty);
                                     // Backup files with a .bak extension are left out of both the
                                     // install and the uninstall lists.
-                                    if(System.IO.Path.GetExtension(ext) == ".bak") { }
+                                    if(System.IO.Path.GetExtension(srcFileName) == ".bak") { }
                                         else
                                         {
                                             files.Add(file);
@@ -577,8 +577,8 @@ namespace NSISPublisher
                             string msgPath = Props.projPath + "\\msg";
                             if (Directory.Exists(msgPath))
                             {
-                                string[] msgSync = Directory.GetFiles(msgPath);
-                                foreach (string file in msgSync)
+                                string[] msgFiles = Directory.GetFiles(msgPath);
+                                foreach (string file in msgFiles)
                                 {
                                     if (!String.IsNullOrEmpty(file))
                                     {
@@ -606,8 +606,8 @@ namespace NSISPublisher
                             string polyPath = Props.projPath + "\\poly";
                             if (Directory.Exists(polyPath))
                             {
-                                string[] polySync = Directory.GetFiles(polyPath);
-                                foreach (string file in polySync)
+                                string[] polyFiles = Directory.GetFiles(polyPath);
+                                foreach (string file in polyFiles)
                                 {
                                     if (!String.IsNullOrEmpty(file))
                                     {
@@ -678,10 +678,10 @@ namespace NSISPublisher
                                 nsiAGIStrings.pagesPt2 +
                                 fullScriptDestination + nsiAGIStrings.postHeader + 
                                 logging + 
-                              nsiAGIStrings.sections + section + adelib + addItems +
+                              nsiAGIStrings.sections + section + confExeFile + addItems +
                                 nsiAGIStrings.conf + include +
                                 nsiAGIStrings.secPost + incSection +
-                                nsiAGIStrings.instFunctions + fileMissingSvgWarning +
+                                nsiAGIStrings.instFunctions + saveGamesReadme +
                                 nsiAGIStrings.unMoveFolder + uninstdeldir +
                                 nsiAGIStrings.delShortcuts + uninstItems +
                               nsiAGIStrings.scriptEnd;
@@ -697,10 +697,10 @@ namespace NSISPublisher
                               nsiSCI0Strings.pagesPt2 +
                               fullScriptDestination + nsiSCI0Strings.postHeader + 
                               logging +
-                              nsiSCI0Strings.sections + section + adelib + addItems +
+                              nsiSCI0Strings.sections + section + confExeFile + addItems +
                               nsiSCI0Strings.conf + include +
                               nsiSCI0Strings.secPost + incSection +
-                              nsiSCI0Strings.instFunctions + fileMissingSvgWarning +
+                              nsiSCI0Strings.instFunctions + saveGamesReadme +
                               nsiSCI0Strings.unMoveFolder + uninstdeldir +
                               nsiSCI0Strings.delShortcuts + uninstItems +
                               nsiSCI0Strings.scriptEnd;
@@ -716,10 +716,10 @@ namespace NSISPublisher
                                 nsiSCI10Strings.pagesPt2 +
                                 fullScriptDestination + nsiSCI10Strings.postHeader + 
                                 logging +
-                                nsiSCI10Strings.sections + section + adelib + addItems +
+                                nsiSCI10Strings.sections + section + confExeFile + addItems +
                                 nsiSCI10Strings.conf + include +
                                 nsiSCI10Strings.secPost + incSection +
-                                nsiSCI10Strings.instFunctions + fileMissingSvgWarning +
+                                nsiSCI10Strings.instFunctions + saveGamesReadme +
                                 nsiSCI10Strings.unMoveFolder + uninstdeldir +
                                 nsiSCI10Strings.delShortcuts + uninstItems +
                               nsiSCI10Strings.scriptEnd;
@@ -735,10 +735,10 @@ namespace NSISPublisher
                                 nsiSCI11Strings.pagesPt2 +
                                 fullScriptDestination + nsiSCI11Strings.postHeader + 
                                 logging +
-                                nsiSCI11Strings.sections + section + adelib + addItems +
+                                nsiSCI11Strings.sections + section + confExeFile + addItems +
                                 nsiSCI11Strings.conf + include +
                                 nsiSCI11Strings.secPost + incSection +
-                                nsiSCI11Strings.instFunctions + fileMissingSvgWarning +
+                                nsiSCI11Strings.instFunctions + saveGamesReadme +
                                 nsiSCI11Strings.unMoveFolder + uninstdeldir +
                                 nsiSCI11Strings.delShortcuts + uninstItems +
                               nsiSCI11Strings.scriptEnd;
@@ -784,7 +784,7 @@ namespace NSISPublisher
                 // The editor is loaded with the new text and marked unchanged, so it matches what
                 // was just saved.
                 mainFrm.scriptbox.Text = nsiString;
-                MainFrm.srptContent = nsiString;
+                MainFrm.scriptContent = nsiString;
                 mainFrm.Text = nsiPath + " - " + MainFrm.appTitle;
                 MainFrm.altered = false;
                 // When started with command-line arguments, the build stops here, without
