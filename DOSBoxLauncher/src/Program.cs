@@ -16,10 +16,10 @@ namespace DOSBoxLauncher
         /// Fixed once when the class loads; the log entries below format their own time instead.
         /// </summary>
         private static string timeStamp = DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
-        private static string dbPath = (gamePath + "\\DOSBox\\dosbox.exe");
-        private static string confPath = (gamePath + "\\dosbox.conf");
-        private static string sciAudioPath = (gamePath + "\\sciAudio\\sciAudio.exe");
-        private static string commandCON = (gamePath + "\\sciAudio\\COMMAND.CON");
+        private static string dbPath = gamePath + "\\DOSBox\\dosbox.exe";
+        private static string confPath = gamePath + "\\dosbox.conf";
+        private static string sciAudioPath = gamePath + "\\sciAudio\\sciAudio.exe";
+        private static string commandCON = gamePath + "\\sciAudio\\COMMAND.CON";
         private static string exitString;
 
         static void Main(string[] args)

@@ -22,17 +22,15 @@ namespace NSISPublisher
 
         public static void OpenFile()
         {
-            string errLogFilename = ErrLog;
-
-            if (File.Exists(errLogFilename))
+            if (File.Exists(ErrLog))
             {
                 // Append keeps earlier entries across runs; Create is used only when the log is
                 // missing.
-                fileStream = new FileStream(errLogFilename, FileMode.Append, FileAccess.Write);
+                fileStream = new FileStream(ErrLog, FileMode.Append, FileAccess.Write);
             }
             else
             {
-                fileStream = new FileStream(errLogFilename, FileMode.Create, FileAccess.Write);
+                fileStream = new FileStream(ErrLog, FileMode.Create, FileAccess.Write);
             }
 
             streamWriter = new StreamWriter(fileStream);

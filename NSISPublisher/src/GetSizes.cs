@@ -51,9 +51,7 @@ namespace NSISPublisher {
 					    ext == ".V56" || ext == ".P56" || ext == ".SCR" || ext == ".TEX" || ext == ".SND" || ext == ".VOC" || ext == ".FON" ||
 					    ext == ".CUR" || ext == ".PAT" || ext == ".PAL" || ext == ".AUD" || ext == ".SYN" || ext == ".MSG" || ext == ".MAP" ||
 					    ext == ".HEP" || ext == ".WAV") {
-						var fi = new FileInfo(fileIn);
-						long bytes = fi.Length;
-						size += bytes;
+						size += new FileInfo(fileIn).Length;
 					}
 				}
 			}
@@ -71,9 +69,7 @@ namespace NSISPublisher {
 			if(Directory.Exists(target)) {
 				var files = Directory.GetFiles(target, "*.*").OrderBy(f => new System.IO.FileInfo(f).Extension); // Get files and sort by extension
 				foreach (string fileIn in files) {
-					var fi = new FileInfo(fileIn);
-					long bytes = fi.Length;
-					size += bytes;
+					size += new FileInfo(fileIn).Length;
 				}
 				
 				// Sort Subdirectory contents and add to file list
@@ -84,14 +80,12 @@ namespace NSISPublisher {
 					if((attr & FileAttributes.Directory) == FileAttributes.Directory) {
 						var dirFiles = Directory.GetFiles(dirIn, "*.*").OrderBy(f => new System.IO.FileInfo(f).Extension); // Get files and sort by extension
 						foreach (string fileIn in dirFiles) {
-							var fi = new FileInfo(fileIn);
-							long bytes = fi.Length;
-							size += bytes;
+							size += new FileInfo(fileIn).Length;
 						}
 					}
 				}
 			}
-			return (size);
+			return size;
 		}
 
 		/// <summary>
@@ -161,7 +155,7 @@ namespace NSISPublisher {
 				MessageBox.Show(message, MainFrm.appTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				accessErr = true;
 			}
-			return (size);
+			return size;
 		}
 	}
 }

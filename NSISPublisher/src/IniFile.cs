@@ -19,7 +19,7 @@ namespace NSISPublisher
         public IniFile(string IniPath = null)
         {
             // A relative path resolves against the current working directory at construction time.
-            path = new FileInfo(IniPath ?? prog + ".ini").FullName.ToString();
+            path = new FileInfo(IniPath ?? prog + ".ini").FullName;
         }
         //Read value
         public string Read(string Key, string Section = null)

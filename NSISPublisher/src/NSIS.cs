@@ -16,7 +16,6 @@ namespace NSISPublisher
             string AppPath = System.Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(SourcePath));
 
             string nsisPath = null;
-            String nsisD = null;
             string makeNSIS;
             
             try
@@ -41,8 +40,7 @@ namespace NSISPublisher
 			// If the registry lookup failed, nsisPath is still null here, makeNSIS becomes
 			// "\makensis.exe", and the Exists check fails, so the method returns after a second
 			// message.
-			nsisD = nsisPath;
-			makeNSIS = nsisD + "\\makensis.exe";
+			makeNSIS = nsisPath + "\\makensis.exe";
 
 			if (System.IO.File.Exists(makeNSIS))
 			{

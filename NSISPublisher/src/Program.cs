@@ -16,7 +16,6 @@ namespace NSISPublisher
         private static String exePath = Uri.UnescapeDataString(Path.GetDirectoryName(exe));
         public static Boolean passedArgs = false;
         public static String passedPath = null;
-        private static String scriptFile;
 
         /// <summary>
         /// The main entry point for the application.
@@ -44,8 +43,7 @@ namespace NSISPublisher
                     // it counts as a script.
                     if (sReplaced.ToLower().Contains(".nsi") || sReplaced.ToLower().Contains(".nsh"))
                     {
-                        scriptFile = Path.GetFullPath(sReplaced);
-                        MainFrm.scriptFile = scriptFile;
+                        MainFrm.scriptFile = Path.GetFullPath(sReplaced);
                     }
                     else
                         if (Directory.Exists(sReplaced) && s.Contains("*"))

@@ -23,11 +23,11 @@ namespace NSISPublisher
         /// so the escapes are turned back before the folder name is used in script paths.
         /// </summary>
         public static string mkNSIPath = Uri.UnescapeDataString(Path.GetDirectoryName(mkNSIEXE));
-        public static string dbSRC = mkNSIPath + "\\DOSBox";
         /// <summary>
         /// The script is written with the NSIS !define command, so these paths are plain quoted
         /// strings. A double quote inside one of them would end the string early.
         /// </summary>
+        public static string dbSRC = mkNSIPath + "\\DOSBox";
         public static long includeSize = 0;
         /// <summary>
         /// These are static, so their values carry over between runs. srcSecSize is cleared on
@@ -224,9 +224,7 @@ namespace NSISPublisher
                 // These Delete lines remove the fixed set of DOSBox files that the install puts in
                 // place. They go into the uninstall section together with the lists built from the
                 // project.
-                string uninstdelfiles = null;
-
-                uninstdelfiles = "\r\n  Delete \"$INSTDIR\\DOSBox\\DOSBox 0.74 Options.bat\"" +
+                string uninstdelfiles = "\r\n  Delete \"$INSTDIR\\DOSBox\\DOSBox 0.74 Options.bat\"" +
                                  "\r\n  Delete \"$INSTDIR\\DOSBox\\Reset KeyMapper.bat\"" +
                                  "\r\n  Delete \"$INSTDIR\\DOSBox\\Reset Options.bat\"" +
                                  "\r\n  Delete \"$INSTDIR\\DOSBox\\Screenshots & Recordings.bat\"" +
@@ -297,15 +295,12 @@ namespace NSISPublisher
                 // nothing to the script.
                 if (Directory.Exists(sfxFolder))
                 {
-                    List<string> sfxincludes = new List<string>();
                     if (engine == "SCI0 Parser Interface with sciAudio" || engine == "SCI0 Point and Click interface with sciAudio") {
                         // Files are sorted by extension so the File lines come out grouped by
                         // type.
                         var fullList = Directory.GetFiles(sfxFolder, "*.*").OrderBy(f => new FileInfo(f).Extension);
                         foreach (var file in fullList)
                         {
-                            sfxincludes.Add(file);
-                            string sfxFileToCopy = (Path.GetFileName(file));
                             if (!String.IsNullOrEmpty(file))
                             {
                                 // sciAudio.log is left out of the install and out of the uninstall
@@ -315,7 +310,7 @@ namespace NSISPublisher
                                     // This is the path relative to the project, with a leading
                                     // backslash. That is why "$INSTDIR" is joined to it without a
                                     // separator.
-                                    sfxFileToCopy = file.Replace(Props.projPath, "");
+                                    string sfxFileToCopy = file.Replace(Props.projPath, "");
                                     sfxIncUnInst += "  Delete \"$INSTDIR" + sfxFileToCopy + "\"" + br;
                                 }
                             }
@@ -335,13 +330,10 @@ namespace NSISPublisher
                         if (Directory.Exists(sfxFolderEffects))
                         {
                             string[] sfxEffects = Directory.GetFiles(sfxFolderEffects);
-                            List<string> sfxEffectsincludes = new List<string>();
                             foreach (string file in sfxEffects)
                             {
-                                sfxEffectsincludes.Add(file);
-                                string sfxFileToCopy = (Path.GetFileName(file));
                                 sfxIncEffect += "  File \"" + file + "\"" + br;
-                                sfxFileToCopy = file.Replace(Props.projPath, "");
+                                string sfxFileToCopy = file.Replace(Props.projPath, "");
                                 sfxIncEffectUnInst += "  Delete \"$INSTDIR" + sfxFileToCopy + "\"" + br;
                             }
                             if (!String.IsNullOrEmpty(sfxIncEffect))
@@ -357,13 +349,10 @@ namespace NSISPublisher
                         if (Directory.Exists(sfxFolderMusic))
                         {
                             string[] sfxMusic = Directory.GetFiles(sfxFolderMusic);
-                            List<string> sfxMusicincludes = new List<string>();
                             foreach (string file in sfxMusic)
                             {
-                                sfxMusicincludes.Add(file);
-                                string sfxFileToCopy = (Path.GetFileName(file));
                                 sfxIncMusic += "  File \"" + file + "\"" + br;
-                                sfxFileToCopy = file.Replace(Props.projPath, "");
+                                string sfxFileToCopy = file.Replace(Props.projPath, "");
                                 sfxIncMusicUnInst += "  Delete \"$INSTDIR" + sfxFileToCopy + "\"" + br;
                             }
                             if (!String.IsNullOrEmpty(sfxIncMusic))
@@ -379,13 +368,10 @@ namespace NSISPublisher
                         if (Directory.Exists(sfxFolderSpeech))
                         {
                             string[] sfxSpeech = Directory.GetFiles(sfxFolderSpeech);
-                            List<string> sfxSpeechincludes = new List<string>();
                             foreach (string file in sfxSpeech)
                             {
-                                sfxSpeechincludes.Add(file);
-                                string sfxFileToCopy = (Path.GetFileName(file));
                                 sfxIncSpeech += "  File \"" + file + "\"" + br;
-                                sfxFileToCopy = file.Replace(Props.projPath, "");
+                                string sfxFileToCopy = file.Replace(Props.projPath, "");
                                 sfxIncSpeechUnInst += "  Delete \"$INSTDIR" + sfxFileToCopy + "\"" + br;
                             }
                             if (!String.IsNullOrEmpty(sfxIncSpeech))
@@ -441,10 +427,6 @@ namespace NSISPublisher
                             "  SetOutPath \"$INSTDIR\"" + br +
                             "  " + br +
                             "  ; Add Resource Files ----------------------------------------" + br;
-                List<string> files = new List<string>();
-                List<string> lcsfiles = new List<string>();
-                List<string> msgfiles = new List<string>();
-                List<string> polyfiles = new List<string>();
                 if (Props.includeSRC == true)
                 {
                     if (Directory.Exists(Props.projPath + "\\SRC"))
@@ -480,7 +462,7 @@ namespace NSISPublisher
                         string rsrcPath = Props.projPath + "\\SRC";
                         if (Directory.Exists(rsrcPath))
                         {
-                            if ((Props.projEngine == "AGI"))
+                            if (Props.projEngine == "AGI")
                             {
                                 pages = nsiAGIStrings.pages;
                             }
@@ -488,11 +470,11 @@ namespace NSISPublisher
                             {
                                 pages = nsiSCI0Strings.pages;
                             }
-                            if ((Props.projEngine == "SCI1"))
+                            if (Props.projEngine == "SCI1")
                             {
                                 pages = nsiSCI10Strings.pages;
                             }
-                            if ((Props.projEngine == "SCI1.1"))
+                            if (Props.projEngine == "SCI1.1")
                             {
                                 pages = nsiSCI11Strings.pages;
                             }
@@ -516,7 +498,6 @@ namespace NSISPublisher
                                     if(System.IO.Path.GetExtension(srcFileName) == ".bak") { }
                                         else
                                         {
-                                            files.Add(file);
                                             incSrcPub += "  File \"" + file + "\"" + br;
                                             // The uninstall line is built from the full path; the
                                             // project prefix is removed only after the loop.
@@ -538,13 +519,12 @@ namespace NSISPublisher
                             // The section description always comes from the SCI0 template,
                             // whatever the engine.
                             incSection = nsiSCI0Strings.secDscrpt;
-                            incRMDirs = incRmDirSrc;
-                            incRMDirs = "  " + br + incRMDirs;
+                            incRMDirs = "  " + br + incRmDirSrc;
                             incRmDirSrc = "  RMDir /REBOOTOK \"$INSTDIR\\SRC\"" + br;
                         }
                         // lipsync, msg and poly files are added only for SCI1.1. They go into the
                         // optional source section, ahead of the SRC files.
-                        if ((Props.projEngine == "SCI1.1"))
+                        if (Props.projEngine == "SCI1.1")
                         {   // ADD LIPSYNC SECTION
                             string lipPath = Props.projPath + "\\lipsync";
                             if (Directory.Exists(lipPath))
@@ -554,7 +534,6 @@ namespace NSISPublisher
                                 {
                                     if (!String.IsNullOrEmpty(file))
                                     {
-                                        lcsfiles.Add(file);
                                         incLipPub += "  File \"" + file + "\"" + br;
                                         incRmDirLip += "  Delete \"$INSTDIR\\" + file + "\"" + br;
                                     }
@@ -568,8 +547,7 @@ namespace NSISPublisher
                                 {
                                     incRmDirLip = incRmDirLip.Replace(Props.projPath + "\\", "");
                                 }
-                                incRMDirsLip = incRmDirLip;
-                                incRMDirsLip = "  " + br + incRMDirsLip;
+                                incRMDirsLip = "  " + br + incRmDirLip;
                                 incRmDirLip = "  RMDir /REBOOTOK \"$INSTDIR\\lipsync\"" + br;
                             }
 
@@ -582,7 +560,6 @@ namespace NSISPublisher
                                 {
                                     if (!String.IsNullOrEmpty(file))
                                     {
-                                        msgfiles.Add(file);
                                         incMsgPub += "  File \"" + file + "\"" + br;
                                         incRmDirMsg += "  Delete \"$INSTDIR\\" + file + "\"" + br;
                                     }
@@ -597,8 +574,7 @@ namespace NSISPublisher
                                 {
                                     incRmDirMsg = incRmDirMsg.Replace(Props.projPath + "\\", "");
                                 }
-                                incRMDirsMsg = incRmDirMsg;
-                                incRMDirsMsg = "  " + br + incRMDirsMsg;
+                                incRMDirsMsg = "  " + br + incRmDirMsg;
                                 incRmDirMsg = "  RMDir /REBOOTOK \"$INSTDIR\\msg\"" + br;
                             }
 
@@ -611,7 +587,6 @@ namespace NSISPublisher
                                 {
                                     if (!String.IsNullOrEmpty(file))
                                     {
-                                        polyfiles.Add(file);
                                         incPolyPub += "  File \"" + file + "\"" + br;
                                         incRmDirPoly += "  Delete \"$INSTDIR\\" + file + "\"" + br;
                                     }
@@ -625,8 +600,7 @@ namespace NSISPublisher
                                 {
                                     incRmDirPoly = incRmDirPoly.Replace(Props.projPath + "\\", "");
                                 }
-                                incRMDirsPoly = incRmDirPoly;
-                                incRMDirsPoly = "  " + br + incRMDirsPoly;
+                                incRMDirsPoly = "  " + br + incRmDirPoly;
                                 incRmDirPoly = "  RMDir /REBOOTOK \"$INSTDIR\\poly\"" + br;
                             }
                         }
@@ -648,8 +622,7 @@ namespace NSISPublisher
                 }
                 #endregion
                 #region Define Full Paths of Include Folder
-                string fileString = null;
-                fileString = GetFiles.FileList(Props.projPath);
+                string fileString = GetFiles.FileList(Props.projPath);
                 // The listbox includes come first, then the game files, then the sciAudio blocks.
                 // All of them are added inside the main section after Conf.exe.
                 string addItems = incFiles + fileString + sfxIncPublish;

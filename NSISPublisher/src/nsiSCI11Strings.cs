@@ -12,7 +12,7 @@ namespace NSISPublisher
     class nsiSCI11Strings
     {
         // Executable and sources
-        public static string mkNSIEXE = (new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase)).AbsolutePath;
+        public static string mkNSIEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
         /// CodeBase is a URI, so AbsolutePath leaves characters such as spaces escaped; the
         /// escapes are turned back in the folder path.
